@@ -69,6 +69,7 @@ public class Program {
 			for (int i = 1; i <= 3; i++)
 				Make ("reel" + i, typeof (Renderer), typeof (symbolScript));
 			var coin = Make ("coin", typeof (coinScript));
+			// The coin is a prefab: it stays out of the scene until spawned.
 			Engine.objects.Remove (coin);
 			Make ("spawner", typeof (spawnCoins)).GetComponent<spawnCoins> ().coinRigid = coin;
 			Make ("_GAMECONTROL", typeof (control));
