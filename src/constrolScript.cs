@@ -64,6 +64,8 @@ public class constrolScript : MonoBehaviour {
 	/// </summary>
 	public void openLevel(int level){
 		print ("open");
+		// Read fresh, so coins the ad added since Start are neither lost nor left unspendable.
+		coins = PlayerPrefs.GetInt ("coins");
 		if (level == 1) {
 			PlayerPrefs.SetInt ("level", 1);
 			Application.LoadLevel ("game");

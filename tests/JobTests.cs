@@ -36,8 +36,8 @@ public class JobTests {
 
 	[Fact]
 	public void LevelIsBoughtWithEnoughCoinsAndOpens () {
-		Run ("coins=1001", "menu openLevel 3");
-		Assert.Equal (new [] { 1, 1, 3 }, new [] { Saved ("coins"), Saved ("level3u"), Saved ("level") });
+		Run ("coins=1001", "ad playad", "menu openLevel 3");
+		Assert.Equal (new [] { 51, 1, 3 }, new [] { Saved ("coins"), Saved ("level3u"), Saved ("level") });
 		Assert.NotNull (Find ("door"));
 	}
 
