@@ -7,8 +7,8 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each job of the game, run through the example program's scenes and typed actions.
-public class JobTests {
+// The game, played through the example program's scenes and typed actions.
+public class GameTests {
 	StringWriter console = new StringWriter ();
 
 	// Saves only the given "key=value" pairs, opens the menu and runs the actions.
